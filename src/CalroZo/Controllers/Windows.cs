@@ -1,0 +1,43 @@
+using System;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging;
+
+namespace CalroZo.Controllers
+{
+    [ApiController]
+    [Route("windows")]
+    [Authorize]
+    public class Windows : ControllerBase
+    {
+        private readonly ILogger<Windows> _logger;
+
+        public Windows(ILogger<Windows> logger)
+        {
+            _logger = logger;
+        }
+
+        [HttpGet("/GetCurrentUser")]
+        public string GetAllFreezbe()
+        {
+            if (User.Identity.IsAuthenticated)
+            {
+                DateTime datedujour = DateTime.Now;
+                _logger.LogInformation($"Accès autorisé de {User.Identity.Name} à la route GetAllIngredient le {datedujour}");
+
+                string type = HttpContext.User.Identity.AuthenticationType;
+                return type;
+            }
+            DateTime datedunom = DateTime.Now;
+            _logger.LogWarning($"Accès non autorisé {User.Identity.Name} à la route GetAllIngredient le {datedunom}");
+            return "nonnnnnnnnnnnn";
+
+        }
+
+        [HttpGet("/GetTest")]
+        public string GetTest()
+        {
+            return "Voici un test";
+        }
+    }
+}
