@@ -18,7 +18,7 @@ namespace CalroZo.Controllers
         }
 
         [HttpGet("/GetCurrentUser")]
-        public string GetAllFreezbe()
+        public string GetCurrentUser()
         {
             if (User.Identity.IsAuthenticated)
             {
