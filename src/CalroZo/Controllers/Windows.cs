@@ -22,14 +22,11 @@ namespace CalroZo.Controllers
         {
             if (User.Identity.IsAuthenticated)
             {
-                DateTime datedujour = DateTime.Now;
-                _logger.LogInformation($"Accès autorisé de {User.Identity.Name} à la route GetAllIngredient le {datedujour}");
+                _logger.LogInformation($"Accès autorisé de {User.Identity.Name} à la route GetAllIngredient le {DateTime.Now}");
 
-                string type = HttpContext.User.Identity.AuthenticationType;
-                return type;
+                return HttpContext.User.Identity.AuthenticationType;
             }
-            DateTime datedunom = DateTime.Now;
-            _logger.LogWarning($"Accès non autorisé {User.Identity.Name} à la route GetAllIngredient le {datedunom}");
+            _logger.LogWarning($"Accès non autorisé {User.Identity.Name} à la route GetAllIngredient le {DateTime.Now}");
             return "nonnnnnnnnnnnn";
 
         }
