@@ -15,10 +15,10 @@ namespace CalroZo.Controllers
         private readonly IngredientService _ingredientService;
         private readonly EncryptionService _encryptionService;
 
-        public IngredientController(ILogger<IngredientController> logger, IngredientService ingredientController, EncryptionService encryptionService)
+        public IngredientController(ILogger<IngredientController> logger, IngredientService ingredientService, EncryptionService encryptionService)
         {
             _logger = logger;
-            _ingredientService = ingredientController;
+            _ingredientService = ingredientService;
             _encryptionService = encryptionService;
         }
 
