@@ -11,11 +11,11 @@ namespace CalroZo.Controllers
     [Route("manufacturing")]
     public class ManufacturingController : ControllerBase
     {
-        private readonly ILogger<IngredientController> _logger;
+        private readonly ILogger<ManufacturingController> _logger;
         private readonly ManufacturingService _manufactoringService;
         private readonly EncryptionService _encryptionService;
 
-        public ManufacturingController(ILogger<IngredientController> logger, ManufacturingService manufactoringService, EncryptionService encryptionService)
+        public ManufacturingController(ILogger<ManufacturingController> logger, ManufacturingService manufactoringService, EncryptionService encryptionService)
         {
             _logger = logger;
             _manufactoringService = manufactoringService;
