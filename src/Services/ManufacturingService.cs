@@ -34,7 +34,7 @@ namespace Services
             return _context.ManufacturingEntity.Where(m => m.Id_Manufacturing == id_manufacturing).Select(ToModel).FirstOrDefault();
         }
 
-        public ManufacturingModel addManufactoring(ManufacturingModel manufacturingModel)
+        public ManufacturingModel addManufacturing(ManufacturingModel manufacturingModel)
         {
             var entity = new ManufacturingEntity
             {
@@ -49,7 +49,7 @@ namespace Services
             return manufacturingModel;
         }
 
-        public void UpdateManufactoring(int id_manufacturing, ManufacturingModel manufacturingModel)
+        public void UpdateManufacturing(int id_manufacturing, ManufacturingModel manufacturingModel)
         {
             _context.ManufacturingEntity.Where(m => m.Id_Manufacturing == id_manufacturing).ExecuteUpdate(s => s
                 .SetProperty(m => m.Name, manufacturingModel.Name)

@@ -12,28 +12,28 @@ namespace CalroZo.Controllers
     public class ManufacturingController : ControllerBase
     {
         private readonly ILogger<ManufacturingController> _logger;
-        private readonly ManufacturingService _manufactoringService;
+        private readonly ManufacturingService _manufacturingService;
         private readonly EncryptionService _encryptionService;
 
-        public ManufacturingController(ILogger<ManufacturingController> logger, ManufacturingService manufactoringService, EncryptionService encryptionService)
+        public ManufacturingController(ILogger<ManufacturingController> logger, ManufacturingService manufacturingService, EncryptionService encryptionService)
         {
             _logger = logger;
-            _manufactoringService = manufactoringService;
+            _manufacturingService = manufacturingService;
             _encryptionService = encryptionService;
         }
 
         [HttpGet("/manufacturing")]
         public IActionResult GetAllManufacturing()
         {
-            var decripted = JsonSerializer.Serialize(_manufactoringService.getAll());
+            var decripted = JsonSerializer.Serialize(_manufacturingService.getAll());
             var crypted = _encryptionService.EncryptData(decripted);
             return Ok(crypted);
         }
 
-        [HttpGet("{id_manufactoring}")]
-        public IActionResult GetbyManufactoringId(int id_manufactoring)
+        [HttpGet("{id_manufacturing}")]
+        public IActionResult GetbyManufacturingId(int id_manufacturing)
         {
-            var decripted = JsonSerializer.Serialize(_manufactoringService.getById(id_manufactoring));
+            var decripted = JsonSerializer.Serialize(_manufacturingService.getById(id_manufacturing));
             var crypted = _encryptionService.EncryptData(decripted);
 
             return Ok(crypted);
@@ -44,24 +44,24 @@ namespace CalroZo.Controllers
         {
             var decryptedData = _encryptionService.DecryptData(encryptedData);
             ManufacturingModel manufacturingModel = JsonSerializer.Deserialize<ManufacturingModel>(decryptedData);
-            var decripted = JsonSerializer.Serialize(_manufactoringService.addManufactoring(manufacturingModel));
+            var decripted = JsonSerializer.Serialize(_manufacturingService.addManufacturing(manufacturingModel));
             var crypted = _encryptionService.EncryptData(decripted);
             return Ok(crypted);
         }
 
-        [HttpPut("{id_manufactoring}")]
-        public IActionResult UpdatebyManufacturingId(int id_manufactoring, [FromBody] string encryptedData)
+        [HttpPut("{id_manufacturing}")]
+        public IActionResult UpdatebyManufacturingId(int id_manufacturing, [FromBody] string encryptedData)
         {
             var decryptedData = _encryptionService.DecryptData(encryptedData);
             ManufacturingModel manufacturingModel = JsonSerializer.Deserialize<ManufacturingModel>(decryptedData);
-            _manufactoringService.UpdateManufactoring(id_manufactoring, manufacturingModel);
+            _manufacturingService.UpdateManufacturing(id_manufacturing, manufacturingModel);
             return Ok();
         }
 
-        [HttpDelete("{id_manufactoring}")]
-        public IActionResult DeleteManufacturing(int id_manufactoring)
+        [HttpDelete("{id_manufacturing}")]
+        public IActionResult DeleteManufacturing(int id_manufacturing)
         {
-            _manufactoringService.Delete(id_manufactoring);
+            _manufacturingService.Delete(id_manufacturing);
             return Ok();
         }
     }
