@@ -69,8 +69,8 @@ namespace CalroZo.Controllers
         public IActionResult PostRecipe(int id_freezbe, [FromBody] string encryptedData)
         {
             var decryptedData = _encryptionService.DecryptData(encryptedData);
-            var decriptedRecipe = JsonSerializer.Deserialize<RecipeModel>(decryptedData);
-            var decripted = JsonSerializer.Serialize(_freezbeService.addRecipe(id_freezbe, decriptedRecipe));
+            var recipeModel = JsonSerializer.Deserialize<RecipeModel>(decryptedData);
+            var decripted = JsonSerializer.Serialize(_freezbeService.addRecipe(id_freezbe, recipeModel));
             var crypted = _encryptionService.EncryptData(decripted);
             return Ok(crypted);
         }
@@ -88,8 +88,8 @@ namespace CalroZo.Controllers
         public IActionResult UpdateFreezbeIngredient(int id_freezbe, int id_ingredient, [FromBody]string encryptedData)
         {
             var decryptedData = _encryptionService.DecryptData(encryptedData);
-            var decryptedIngredients = JsonSerializer.Deserialize<double>(decryptedData);
-            _freezbeService.UpdateRecipe(id_freezbe, id_ingredient, decryptedIngredients);
+            var decryptedWeight = JsonSerializer.Deserialize<double>(decryptedData);
+            _freezbeService.UpdateRecipe(id_freezbe, id_ingredient, decryptedWeight);
             return Ok("Recipe updates");
         }
 
