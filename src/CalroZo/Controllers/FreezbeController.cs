@@ -25,34 +25,34 @@ namespace CalroZo.Controllers
         [HttpGet("/freezbe")]
         public IActionResult GetAllFreezbe()
         {
-            var decripted = JsonSerializer.Serialize(_freezbeService.getAll());
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_freezbeService.getAll());
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
 
         [HttpGet("{id_freezbe}")]
         public IActionResult GetbyFreezbeId(int id_freezbe)
         {
-            var decripted = JsonSerializer.Serialize(_freezbeService.getById(id_freezbe));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_freezbeService.getById(id_freezbe));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpGet("{id_freezbe}/ingredient")]
         public IActionResult GetRecipe(int id_freezbe)
         {
-            var decripted = JsonSerializer.Serialize(_freezbeService.GetRecipe(id_freezbe));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_freezbeService.GetRecipe(id_freezbe));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpGet("manufacturing/{id_manufacturing}")]
         public IActionResult GetFreezbebyManufacturingId(int id_manufacturing)
         {
-            var decripted = JsonSerializer.Serialize(_freezbeService.getManufacturing(id_manufacturing));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_freezbeService.getManufacturing(id_manufacturing));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpPost("/freezbe")]
@@ -60,9 +60,9 @@ namespace CalroZo.Controllers
         {
             var decryptedData = _encryptionService.DecryptData(encryptedData);
             var freezbeModel = JsonSerializer.Deserialize<FreezbeModel>(decryptedData);
-            var decripted = JsonSerializer.Serialize(_freezbeService.addFreezbe(freezbeModel));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_freezbeService.addFreezbe(freezbeModel));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpPost("{id_freezbe}/ingredient")]
@@ -70,9 +70,9 @@ namespace CalroZo.Controllers
         {
             var decryptedData = _encryptionService.DecryptData(encryptedData);
             var recipeModel = JsonSerializer.Deserialize<RecipeModel>(decryptedData);
-            var decripted = JsonSerializer.Serialize(_freezbeService.addRecipe(id_freezbe, recipeModel));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_freezbeService.addRecipe(id_freezbe, recipeModel));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpPut("{id_freezbe}")]

@@ -25,17 +25,17 @@ namespace CalroZo.Controllers
         [HttpGet("/ingredient")]
         public IActionResult GetAllIngredient()
         {
-            var decripted = JsonSerializer.Serialize(_ingredientService.getAll());
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_ingredientService.getAll());
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpGet("{id_ingredient}")]
         public IActionResult GetbyIngredientId(int id_ingredient)
         {
-            var decripted = JsonSerializer.Serialize(_ingredientService.getById(id_ingredient));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_ingredientService.getById(id_ingredient));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpPost("/ingredient")]
@@ -43,9 +43,9 @@ namespace CalroZo.Controllers
         {
             var decryptedData = _encryptionService.DecryptData(ingredientEncrypted);
             IngredientModel ingredientModel = JsonSerializer.Deserialize<IngredientModel>(decryptedData);
-            var decripted = JsonSerializer.Serialize(_ingredientService.addIngredient(ingredientModel));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_ingredientService.addIngredient(ingredientModel));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpPut("{id_ingredient}")]

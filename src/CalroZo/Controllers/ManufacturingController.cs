@@ -25,18 +25,18 @@ namespace CalroZo.Controllers
         [HttpGet("/manufacturing")]
         public IActionResult GetAllManufacturing()
         {
-            var decripted = JsonSerializer.Serialize(_manufacturingService.getAll());
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_manufacturingService.getAll());
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpGet("{id_manufacturing}")]
         public IActionResult GetbyManufacturingId(int id_manufacturing)
         {
-            var decripted = JsonSerializer.Serialize(_manufacturingService.getById(id_manufacturing));
-            var crypted = _encryptionService.EncryptData(decripted);
+            var decrypted = JsonSerializer.Serialize(_manufacturingService.getById(id_manufacturing));
+            var encrypted = _encryptionService.EncryptData(decrypted);
 
-            return Ok(crypted);
+            return Ok(encrypted);
         }
 
         [HttpPost("/manufacturing")]
@@ -44,9 +44,9 @@ namespace CalroZo.Controllers
         {
             var decryptedData = _encryptionService.DecryptData(encryptedData);
             ManufacturingModel manufacturingModel = JsonSerializer.Deserialize<ManufacturingModel>(decryptedData);
-            var decripted = JsonSerializer.Serialize(_manufacturingService.addManufacturing(manufacturingModel));
-            var crypted = _encryptionService.EncryptData(decripted);
-            return Ok(crypted);
+            var decrypted = JsonSerializer.Serialize(_manufacturingService.addManufacturing(manufacturingModel));
+            var encrypted = _encryptionService.EncryptData(decrypted);
+            return Ok(encrypted);
         }
 
         [HttpPut("{id_manufacturing}")]
