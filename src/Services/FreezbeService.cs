@@ -35,7 +35,7 @@ namespace Services
             return _context.FreezbeEntity.Where(f => f.Id_Freezbe == id_freezbe).Select(ToModel).FirstOrDefault();
         }
 
-        public List<FreezbeModel> getManufacturing(int id_manufacturing)
+        public List<FreezbeModel> getByManufacturing(int id_manufacturing)
         {
             return _context.FreezbeEntity.Where(f => f.Id_Manufacturing == id_manufacturing).Select(ToModel).ToList();
         }

@@ -50,7 +50,7 @@ namespace CalroZo.Controllers
         [HttpGet("manufacturing/{id_manufacturing}")]
         public IActionResult GetFreezbebyManufacturingId(int id_manufacturing)
         {
-            var decrypted = JsonSerializer.Serialize(_freezbeService.getManufacturing(id_manufacturing));
+            var decrypted = JsonSerializer.Serialize(_freezbeService.getByManufacturing(id_manufacturing));
             var encrypted = _encryptionService.EncryptData(decrypted);
             return Ok(encrypted);
         }
